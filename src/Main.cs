@@ -60,14 +60,15 @@ namespace RenteMex
         {
             m_MapInfo.Clear();
             m_Missing.Clear();
-            foreach (string Line in File.ReadAllLines("MapManager.txt"))
+            foreach (string FileLine in File.ReadAllLines("MapManager.txt"))
             {
-                if (Line.Trim().Length == 0 || Line.Trim().StartsWith("//"))
+                string Line = FileLine.Trim();
+                if (Line.Length == 0 || Line.StartsWith("//"))
                 {
                     continue;
                 }
                 // Index, the 21 settings in the order of Columns, then the name as the rest of the line.
-                string[] Part = Line.Trim().Split(new char[] { ' ', '\t' }, 23, StringSplitOptions.RemoveEmptyEntries);
+                string[] Part = Line.Split(new char[] { ' ', '\t' }, 23, StringSplitOptions.RemoveEmptyEntries);
                 object Info = new MAP_MANAGER_INFO { Index = Convert.ToInt32(Part[0]), Name = Part[22].Trim() };
                 for (int n = 2; n < Columns.Length; n++)
                 {
@@ -126,7 +127,6 @@ namespace RenteMex
             }
             MapList.Dock = DockStyle.Fill;
             MapList.FullRowSelect = true;
-            MapList.GridLines = true;
             MapList.HideSelection = false;
             MapList.MultiSelect = false;
             MapList.Name = "MapList";
