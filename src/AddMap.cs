@@ -87,8 +87,7 @@ namespace RenteMex
             // The map is added to m_MapInfo and dropped from m_Missing before UpdateList runs, so
             // the main list is refreshed from the final state.
             Main.m_MapInfo.Add(NewInfo);
-            Main.MAP_MANAGER_INFO Remove = Main.m_Missing.Find(x => x.Index == Index);
-            Main.m_Missing.Remove(Remove);
+            Main.m_Missing.Remove(Main.m_Missing.Find(x => x.Index == Index));
             GetMain.UpdateList(Index);
             Close();
         }
