@@ -67,9 +67,9 @@ namespace RenteMex
                 {
                     continue;
                 }
-                // Index, the 21 settings in the order of Columns, then the name as the rest of the line.
-                string[] Part = Line.Split(new char[] { ' ', '\t' }, 23, StringSplitOptions.RemoveEmptyEntries);
-                object Info = new MAP_MANAGER_INFO { Index = Convert.ToInt32(Part[0]), Name = Part[22].Trim() };
+                // One part a column: the index, the 21 settings in the order of Columns, then the name as the rest of the line.
+                string[] Part = Line.Split(new char[] { ' ', '\t' }, Columns.Length, StringSplitOptions.RemoveEmptyEntries);
+                object Info = new MAP_MANAGER_INFO { Index = Convert.ToInt32(Part[0]), Name = Part[Columns.Length - 1].Trim() };
                 for (int n = 2; n < Columns.Length; n++)
                 {
                     typeof(MAP_MANAGER_INFO).GetField(Columns[n]).SetValue(Info, Convert.ToInt32(Part[n - 1]));
